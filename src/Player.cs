@@ -191,6 +191,7 @@ namespace Divocina
                 writer.WriteLine("money: {0}", money);
                 writer.WriteLine("playerLevel: {0}", playerLevel);
                 writer.WriteLine("expLevel: {0}", exp);
+                writer.WriteLine("expShooting: {0}", expShooting);
                 writer.WriteLine("expHunting: {0}", expHunting);
                 writer.WriteLine("expFishing: {0}", expFishing);
                 writer.WriteLine("expEvade: {0}", expEvade);
@@ -261,6 +262,7 @@ namespace Divocina
                         if (line[0] == "money:") money = Convert.ToInt32(line[1]);
                         if (line[0] == "playerLevel:") playerLevel = Convert.ToInt32(line[1]);
                         if (line[0] == "expLevel:") exp = Convert.ToInt32(line[1]);
+                        if (line[0] == "expShooting:") expShooting = Convert.ToInt32(line[1]);
                         if (line[0] == "expHunting:") expHunting = Convert.ToInt32(line[1]);
                         if (line[0] == "expFishing:") expFishing = Convert.ToInt32(line[1]);
                         if (line[0] == "expEvade:") expEvade = Convert.ToInt32(line[1]);

@@ -154,7 +154,7 @@ namespace Divocina
                 {
                    // The walk requires more than 5 food even when it costs only 4, and a cost of 6
                    // against 6 food leaves 0, which is reported as starvation. Random events can
-                   // push food below 0; only exactly 0 counts as starvation.
+                   // push food below 0, which counts as starvation too.
                    if (player.food > 5)
                    {
                        player.food -= pesoSteps;
@@ -183,7 +183,7 @@ namespace Divocina
 
                 // Result codes match ActionHunting: 1 out of food, 2 arrived, 4 health at or below
                 // 0. Health is checked last so it wins.
-                if (player.food == 0) result = 1;
+                if (player.food <= 0) result = 1;
                 if (player.health <= 0) result = 4;
                 if (result == 2)
                 {

@@ -79,11 +79,11 @@ namespace Divocina
                     // wanted.
                     cMedium = amount / 4;
                     cSmall = amount % 4;
-                    // When fewer than 4 units are needed and the small furs don't cover them, one
-                    // medium fur is used whole instead.
-                    if (cMedium == 0 && player.fursSmall<cSmall)
+                    // When the small furs don't cover the remainder, one more medium fur is used
+                    // whole instead.
+                    if (player.fursSmall<cSmall)
                     {
-                        cMedium = 1;
+                        cMedium++;
                         cSmall = 0;
                     }
                     found = true;
@@ -147,7 +147,7 @@ namespace Divocina
             if (itemIndex == 2)
                 itemName = "kolt SAA";
             if (itemIndex == 5)
-                itemName = "puska winchestrovka";
+                itemName = "puska Henryovka";
             if (itemIndex == 9)
                 itemName = "paroh jelena";
             if (itemIndex == 10)

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Divocina
 {
     /// <summary>
-    /// Plain data for one opponent: shooting is added to the attack roll; evade and health are set
-    /// but not read in the duel shown.
+    /// Plain data for one opponent: shooting is added to the attack roll and evade to the defence;
+    /// health is set but not read in the duel shown.
     /// </summary>
     public class Gunman
     {
@@ -152,9 +152,8 @@ namespace Divocina
             {
                 //potom mozem strielat
                 atx = player.shooting + tools.Dice6() + strongestColtIndex;
-                // The player's shot is compared with the player's own evade + 6, not the gunman's
-                // evade.
-                dfx = player.evade + 6;
+                // The player's shot is compared with the gunman's evade + 6.
+                dfx = gunmans[oponent].evade + 6;
                 
                 Console.WriteLine("\nTasil si kolt aj ty a strielas...");
                 Console.WriteLine("Tvoj utok: {0}, proti obrane: {1}", atx.ToString(), dfx.ToString());

@@ -53,7 +53,7 @@ namespace Divocina
                     if (tools.Dice100() < 20)
                     {
                         Console.WriteLine("...a pusku zadovku!");
-                        player.invertory[4]++;
+                        player.invertory[3]++;
                     }
                     if (tools.Dice100() < 10)
                     {
@@ -169,7 +169,7 @@ namespace Divocina
             int returnValue = 0;
 
             Console.Clear();
-            while (r != 3)
+            while (r != 3 && whr != 3)
             {
                 player.food--;
                 dice = tools.Dice100();
