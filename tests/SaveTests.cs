@@ -4,6 +4,9 @@ namespace Divocina.Tests
 {
     public class SaveTests
     {
+        private static string SavePath(string name) =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), name);
+
         [Fact]
         public void ShootingExpSurvivesSaveAndLoad()
         {
@@ -16,6 +19,34 @@ namespace Divocina.Tests
             Game.Play(() => Assert.True(loaded.LoadGame()), "shooting.sav");
 
             Assert.Equal(4, loaded.expShooting);
+        }
+
+        [Fact]
+        public void SavedGameLoadsBackIntoTheSamePlayerAndReachesTheCabin()
+        {
+            Core core = Game.NewCore();
+            core.player.food = 23;
+            core.player.money = 77;
+            core.player.expHunting = 5;
+            core.player.invertory[13] = 1;
+            core.player.craftingTimes[3] = 4;
+            Game.Play(core.LocationCabin, "8", "load.sav", "", "9");
+
+            // the loaded game is saved again from the cabin
+            string output = Game.PlayMain("2", "load.sav", "", "8", "again.sav", "", "9", "4");
+
+            Assert.Contains("Ulozena pozicia bola nahrata.", output);
+            Assert.Equal(File.ReadAllText(SavePath("load.sav")), File.ReadAllText(SavePath("again.sav")));
+        }
+
+        [Fact]
+        public void MissingSaveReturnsToTheMenu()
+        {
+            string output = Game.PlayMain("2", "missing.sav", "", "4");
+
+            Assert.Contains("Chyba: Subor 'missing.sav' neexistuje!", output);
+            Assert.Contains("Chyba! Ulozena pozicia nebola nahrata.", output);
+            Assert.Equal(2, output.Split("1. Start novej hry").Length - 1);
         }
     }
 }

@@ -12,5 +12,17 @@ namespace Divocina.Tests
             Assert.Contains("1. Start novej hry", output);
             Assert.Contains("V tejto hre sa vzijete do role zalesaka!", output);
         }
+
+        [Fact]
+        public void NewGameOriginSetsTheStatsAndReachesTheCabin()
+        {
+            Core core = new Core();
+
+            string output = Game.Play(core.StartGame, "3", "9");
+
+            Player p = core.player;
+            Assert.Equal((3, 2, 2, 150, 12, 12), (p.origin, p.evade, p.fishing, p.money, p.healthMax, p.health));
+            Assert.Contains("Nachadzas sa vo svojom zrube.", output);
+        }
     }
 }
