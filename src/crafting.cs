@@ -86,6 +86,13 @@ namespace Divocina
                         cMedium++;
                         cSmall = 0;
                     }
+                    else if (cMedium > player.fursMedium)
+                    {
+                        //nahradime chybajuce stredne malymi
+                        int cDiff = cMedium - player.fursMedium;
+                        cMedium = player.fursMedium;
+                        cSmall += cDiff * 4;
+                    }
                     found = true;
                 }
             }

@@ -69,6 +69,8 @@ namespace Divocina.Tests
         [InlineData(3, 0, 0, 3, 0, 0, 0)]
         // small and medium furs
         [InlineData(2, 3, 0, 6, 0, 2, 0)]
+        // small furs standing in for missing medium furs
+        [InlineData(5, 1, 0, 8, 1, 0, 0)]
         // below 8 a big fur is used whole
         [InlineData(1, 1, 1, 6, 1, 1, 0)]
         // a big fur and the remainder in small furs
