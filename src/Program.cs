@@ -49,7 +49,7 @@ class Program
                 Console.Clear();
                 Console.WriteLine("V tejto hre sa vzijete do role zalesaka!");
                 Console.WriteLine("Ide o to zvladnut prezitie v divocine a zlepsovat svoje zrucnosti na taku");
-                Console.WriteLine("uroven, ze vas ludia budu povazovat za legendu zapadu (pri leveli 5).\n");
+                Console.WriteLine("uroven, ze vas ludia budu povazovat za legendu zapadu (pri leveli 6).\n");
 
                 Console.WriteLine("Hlavna napln spociva v zaobstaravani kozusin a masa na prezitie. Podstatnu cast");
                 Console.WriteLine("hry treba bud chytat ryby (jednoduchsie, menej nebezpecne, ale bez ziskania");

@@ -111,9 +111,14 @@ namespace Divocina
                 {
                     cMedium = remainder / 4;
                     cSmall = remainder % 4;
+                    // When the small furs don't cover the remainder, one medium fur is used whole,
+                    // or one more big fur when there is no medium fur.
                     if (cMedium == 0 && player.fursSmall<cSmall)
                     {
-                        cMedium = 1;
+                        if (player.fursMedium > 0)
+                            cMedium = 1;
+                        else
+                            cBig++;
                         cSmall = 0;
                     }
                     else if (cMedium > player.fursMedium)

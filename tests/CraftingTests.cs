@@ -75,6 +75,8 @@ namespace Divocina.Tests
         [InlineData(1, 1, 1, 6, 1, 1, 0)]
         // a big fur and the remainder in small furs
         [InlineData(2, 0, 1, 10, 0, 0, 0)]
+        // big furs alone: one more big fur in place of a missing medium one
+        [InlineData(0, 0, 2, 10, 0, 0, 0)]
         public void SubstractFursBranches(int small, int medium, int big, int amount, int smallAfter, int mediumAfter, int bigAfter)
         {
             Core core = Game.NewCore();
