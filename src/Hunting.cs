@@ -263,8 +263,8 @@ namespace Divocina
             int num = 0;
             int num2 = 0;
             int num3 = 0;
-            // Target number for the shot roll. It stays 10, but becomes 11 once a small animal is
-            // seen. It is never reset, so every later sighting in the same outing also uses 11.
+            // Target number for the shot roll: 10, or 11 while a small animal is seen. It is reset
+            // on every step.
             int num4 = 10;
             int result = 0;
             while (num != 3)
@@ -274,6 +274,7 @@ namespace Divocina
                 player.food--;
                 num2 = tools.Dice100();
                 num3 = 0;
+                num4 = 10;
                 Console.Clear();
                 Console.WriteLine("Si na love.\n");
                 Console.ForegroundColor = tools.ColorItem;

@@ -77,8 +77,7 @@ namespace Divocina
 
             money = 100;
 
-            // Slot 14 is skipped by both reset loops, so its value survives a new game.
-            for (int i = 0; i < 14; i++) // vsetko v invertory vynuluj
+            for (int i = 0; i < 15; i++) // vsetko v invertory vynuluj
             {
                 invertory[i] = 0;
             }
@@ -233,8 +232,8 @@ namespace Divocina
             }
             else
             {
-                // Reading stops only at a line starting with "end"; unknown keys are ignored, and
-                // fields absent from the file keep their current values.
+                // Reading stops at a line starting with "end" or at the end of the file; unknown
+                // keys are ignored, and fields absent from the file keep their current values.
                 using (StreamReader sr = new StreamReader(la))
                 {
                     bool fileEnd = false;
@@ -242,7 +241,7 @@ namespace Divocina
                     {
                         // Split on ' ' keeps only the first word of name, because the save writes
                         // the full name after a single space.
-                        string[] line = sr.ReadLine().Split(' ');
+                        string[] line = (sr.ReadLine() ?? "end").Split(' ');
 
                         if (line[0] == "end") fileEnd = true;
                         if (line[0] == "name:") name = line[1];

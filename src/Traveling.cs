@@ -152,10 +152,10 @@ namespace Divocina
 
                 if (action2 == 1)
                 {
-                   // The walk requires more than 5 food even when it costs only 4, and a cost of 6
-                   // against 6 food leaves 0, which is reported as starvation. Random events can
-                   // push food below 0, which counts as starvation too.
-                   if (player.food > 5)
+                   // The walk requires at least its cost in food, and a cost of 6 against 6 food
+                   // leaves 0, which is reported as starvation. Random events can push food below
+                   // 0, which counts as starvation too.
+                   if (player.food >= pesoSteps)
                    {
                        player.food -= pesoSteps;
                        CheckRandomEvents();

@@ -376,9 +376,11 @@ namespace Divocina
             Console.WriteLine("Aktualny stav: {0} z {1}\n", crTimes.ToString(), hours.ToString());
 
             Console.WriteLine("Zasoby jedla: {0}", player.food.ToString());
-            Console.WriteLine("Kolko jedla (casu) minies? (0-{0})", hoursDiff.ToString());
-            int i = tools.GetNumber(0, hoursDiff);
-            // GetNumber limits the choice to 0..hoursDiff, but the food limit is checked
+            // An item not worked on yet takes at least 1, since its materials are already taken.
+            int minHours = crTimes > 0 ? 0 : 1;
+            Console.WriteLine("Kolko jedla (casu) minies? ({0}-{1})", minHours.ToString(), hoursDiff.ToString());
+            int i = tools.GetNumber(minHours, hoursDiff);
+            // GetNumber limits the choice to minHours..hoursDiff, but the food limit is checked
             // separately here.
             if (i > player.food)
             {

@@ -163,8 +163,8 @@ namespace Divocina
             int whr = 0;
             int dice = 0;
             int fishtype = 0; //1..mala, 2..stredna,3 ..velka
-            // Only small and big fish lower the needed level to 9, and it is never reset inside
-            // the loop, so after one of them a medium fish also needs 9.
+            // Only small and big fish lower the needed level to 9; it is reset on every round, so a
+            // medium fish needs 10.
             int requiredfishingLevel = 10;
             int returnValue = 0;
 
@@ -174,6 +174,7 @@ namespace Divocina
                 player.food--;
                 dice = tools.Dice100();
                 fishtype = 0;
+                requiredfishingLevel = 10;
                 Console.Clear();
                 Console.WriteLine("Nachadzas sa pri Medvedej rieke.\n");
 

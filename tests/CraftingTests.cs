@@ -14,12 +14,13 @@ namespace Divocina.Tests
             p.food = 20;
 
             string output = Game.Play(core.LocationCabin, "7",
-                "2", "", "a", "", "5", "",          // trapper clothing: cloth and 8 furs, 5 work
+                "2", "", "a", "", "0", "5", "",     // trapper clothing: cloth and 8 furs, not 0 but 5 work
                 "2", "7", "",                       // the other 7 work
                 "10", "9");
 
             Assert.Contains("Potrebny predmet: rolka latky", output);
             Assert.Contains("Vsetky podmienky su splnene!", output);
+            Assert.Contains("minies? (1-12)", output);
             Assert.Contains("Na vyrobe tohto predmetu si uz pracoval.", output);
             Assert.Equal((0, 1, 0), (p.invertory[8], p.fursMedium, p.fursBig));
             Assert.Equal((1, 99, 2, 8), (p.invertory[16], p.craftingTimes[1], p.playerLevel, p.food));

@@ -45,6 +45,19 @@ namespace Divocina.Tests
             Assert.Equal((1, 14), (core.player.fursSmall, core.player.food));
         }
 
+        [Fact]
+        public void ShotTargetIsBackToTenForAMediumAnimalAfterASmallOne()
+        {
+            // small animal (50), no event (100), medium animal (20) needs 10: 4+4 + hunting 1 +
+            // Colt 1; no antler (100), no claws (100), no injury, no event
+            Core core = Game.NewCore(50, 100, 20, 4, 4, 100, 100, 6, 6, 100);
+            var hunting = new Hunting(core.player, core.tools);
+
+            string output = Game.Play(() => Assert.Equal(2, hunting.ActionHunting()), "1", "", "2", "", "");
+
+            Assert.Contains("Bonus za zbran (1) vs level: 10", output);
+        }
+
         [Theory]
         [InlineData(7, 6)]
         [InlineData(19, 10)]

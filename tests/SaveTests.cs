@@ -40,6 +40,18 @@ namespace Divocina.Tests
         }
 
         [Fact]
+        public void SaveWithoutItsEndLineLoadsWhatItHolds()
+        {
+            File.WriteAllText(SavePath("cut.sav"), "Hunter simulator - save game\nversion: 1\nfood: 23\n");
+            var loaded = new Player();
+            loaded.PreparePlayer();
+
+            Game.Play(() => Assert.True(loaded.LoadGame()), "cut.sav");
+
+            Assert.Equal(23, loaded.food);
+        }
+
+        [Fact]
         public void MissingSaveReturnsToTheMenu()
         {
             string output = Game.PlayMain("2", "missing.sav", "", "4");
