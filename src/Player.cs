@@ -1,9 +1,5 @@
 using System;
-using System.ComponentModel.Design;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.Text.Json.Nodes;
-using System.Linq.Expressions;
 
 namespace Divocina
 {
