@@ -61,7 +61,7 @@ namespace Divocina
                     Console.WriteLine("Objav! Nasiel si nejaku mrcinu!");
                     int foodFound = tools.Dice6() + 3;
                     Console.ForegroundColor = tools.ColorPositive;
-                    Console.WriteLine("Ziskavas  nejake zasoby (+{0} k zasobam)", foodFound.ToString());
+                    Console.WriteLine("Ziskavas  nejake zasoby (+{0} k zasobam)", foodFound);
                     player.food += foodFound;
                     Console.ResetColor();
                     bool trophyFound = false;
@@ -71,7 +71,7 @@ namespace Divocina
                     if (player.invertory[9] == 0)
                     {
                         int antlerRoll = tools.Dice100();
-                        Console.WriteLine("Hod na parozie: {0} vs 30%", antlerRoll.ToString());
+                        Console.WriteLine("Hod na parozie: {0} vs 30%", antlerRoll);
                         if (antlerRoll <= 30)
                         {
                             Console.ForegroundColor = tools.ColorPositive;
@@ -85,7 +85,7 @@ namespace Divocina
                     if (!trophyFound && player.invertory[10] == 0)
                     {
                         int clawRoll = tools.Dice100();
-                        Console.WriteLine("Hod na medvedie pazure: {0} vs 30%", clawRoll.ToString());
+                        Console.WriteLine("Hod na medvedie pazure: {0} vs 30%", clawRoll);
                         if (clawRoll <= 30)
                         {
                             Console.ForegroundColor = tools.ColorPositive;
@@ -119,7 +119,7 @@ namespace Divocina
 
                             Console.ForegroundColor = tools.ColorNegative;
                             Console.WriteLine("Pri suboji s vlkmi si sa zranil! (-{0} bodov zdravia)",
-                                damage.ToString());
+                                damage);
                             // Health is not clamped here; ActionHunting detects health <= 0 after
                             // the event.
                             player.health -= damage;
@@ -137,7 +137,7 @@ namespace Divocina
                     Console.WriteLine("Teren je velmi neschodny, smykol si sa!");
                     int foodLost = tools.Dice6();
                     Console.ForegroundColor = tools.ColorNegative;
-                    Console.WriteLine("Prisiel si o nejake zasoby (-{0} zasob)", foodLost.ToString());
+                    Console.WriteLine("Prisiel si o nejake zasoby (-{0} zasob)", foodLost);
                     Console.ResetColor();
                     player.food -= foodLost;
                     // Food is clamped at 0 because ActionHunting treats food <= 0 as starvation,
@@ -166,12 +166,12 @@ namespace Divocina
                         if (!debug)
                         {
                             Console.WriteLine("Pri pade si sa zranil! (-{0} bodov zdravia)",
-                                damage.ToString());
+                                damage);
                         }
                         else
                         {
-                            Console.WriteLine("Bol si zraneny! (Dmg:{0}) (Kocka: {1})", damage.ToString(),
-                                injuryRoll.ToString());
+                            Console.WriteLine("Bol si zraneny! (Dmg:{0}) (Kocka: {1})", damage,
+                                injuryRoll);
                         }
 
                         Console.ResetColor();
@@ -208,8 +208,8 @@ namespace Divocina
 
             if (debug)
             {
-                Console.WriteLine("Kocka 2k6 ({0}) + Tvoj level ({1}) vs level: {2}", dice.ToString(),
-                    player.playerLevel.ToString(), animalLevel.ToString());
+                Console.WriteLine("Kocka 2k6 ({0}) + Tvoj level ({1}) vs level: {2}", dice,
+                    player.playerLevel, animalLevel);
             }
 
             if (dice + player.playerLevel < animalLevel)
@@ -231,12 +231,12 @@ namespace Divocina
 
                 if (debug)
                 {
-                    Console.WriteLine("Bol si zraneny! (Dmg:{0}) (Kokca: {1})", damage.ToString(),
-                        dice.ToString());
+                    Console.WriteLine("Bol si zraneny! (Dmg:{0}) (Kokca: {1})", damage,
+                        dice);
                 }
                 else
                 {
-                    Console.WriteLine("Bol si zraneny! (Dmg:{0})", damage.ToString());
+                    Console.WriteLine("Bol si zraneny! (Dmg:{0})", damage);
                 }
 
                 player.health -= damage;
@@ -306,7 +306,7 @@ namespace Divocina
 
                 if (debug)
                 {
-                    Console.WriteLine("Kocka: ({0})", dice.ToString());
+                    Console.WriteLine("Kocka: ({0})", dice);
                 }
 
                 // Sighting from one Dice100 roll: 1-14 large (14%), 15-34 medium (20%), 35-59
@@ -350,7 +350,7 @@ namespace Divocina
                     Console.WriteLine("Na ziadne stopy si zatial nenarazil...");
                 }
 
-                Console.WriteLine("1. Ist stopovat dalej (Zasoby jedla: {0})", player.food.ToString());
+                Console.WriteLine("1. Ist stopovat dalej (Zasoby jedla: {0})", player.food);
                 if (animalType > 0)
                 {
                     Console.WriteLine("2. Ulovit zviera");
@@ -412,8 +412,8 @@ namespace Divocina
                     dice = tools.Dice6() + tools.Dice6();
                     int meat = 0;
                     Console.WriteLine("Kocka 2k6 ({0}) + Lovenie ({1}) + Bonus za zbran ({2}) vs level: {3}",
-                        dice.ToString(), player.hunting.ToString(),
-                        weaponBonus.ToString(), requiredHuntingLevel.ToString());
+                        dice, player.hunting,
+                        weaponBonus, requiredHuntingLevel);
                     // Shot check: 2d6 + hunting + weapon bonus must reach requiredHuntingLevel. For
                     // example, hunting 1, bonus 3 and a roll of 6 give 10 >= 10, a hit on a medium
                     // or large animal.
@@ -425,7 +425,7 @@ namespace Divocina
                         {
                             player.fursSmall++;
                             meat = 6;
-                            Console.WriteLine("Pribudla ti mala kozusina a {0} kusov masa!", meat.ToString());
+                            Console.WriteLine("Pribudla ti mala kozusina a {0} kusov masa!", meat);
                         }
 
                         if (animalType == 2)
@@ -433,14 +433,14 @@ namespace Divocina
                             player.fursMedium++;
                             meat = 10;
                             Console.WriteLine("Pribudla ti stredne velka kozusina a {0} kusov masa!",
-                                meat.ToString());
+                                meat);
                             bool antlerFound = false;
                             // Medium animals give trophies at 15%, large ones at 30%, using the
                             // same antler-then-claws order as the carrion find.
                             if (player.invertory[9] == 0)
                             {
                                 int antlerRoll = tools.Dice100();
-                                Console.WriteLine("Hod na parozie: {0} vs 15%", antlerRoll.ToString());
+                                Console.WriteLine("Hod na parozie: {0} vs 15%", antlerRoll);
                                 if (antlerRoll <= 15)
                                 {
                                     Console.WriteLine("Ziskavas jelenie parozie!");
@@ -452,7 +452,7 @@ namespace Divocina
                             if (!antlerFound && player.invertory[10] == 0)
                             {
                                 int clawRoll = tools.Dice100();
-                                Console.WriteLine("Hod na medvedie pazure: {0} vs 15%", clawRoll.ToString());
+                                Console.WriteLine("Hod na medvedie pazure: {0} vs 15%", clawRoll);
                                 if (clawRoll <= 15)
                                 {
                                     Console.WriteLine("Ziskavas medvedie pazure!");
@@ -465,12 +465,12 @@ namespace Divocina
                         {
                             player.fursBig++;
                             meat = 14;
-                            Console.WriteLine("Pribudla ti velka kozusina a {0} kusov masa!", meat.ToString());
+                            Console.WriteLine("Pribudla ti velka kozusina a {0} kusov masa!", meat);
                             bool antlerFound = false;
                             if (player.invertory[9] == 0)
                             {
                                 int antlerRoll = tools.Dice100();
-                                Console.WriteLine("Hod na parozie: {0} vs 30%", antlerRoll.ToString());
+                                Console.WriteLine("Hod na parozie: {0} vs 30%", antlerRoll);
                                 if (antlerRoll <= 30)
                                 {
                                     Console.WriteLine("Ziskavas jelenie parozie!");
@@ -482,7 +482,7 @@ namespace Divocina
                             if (!antlerFound && player.invertory[10] == 0)
                             {
                                 int clawRoll = tools.Dice100();
-                                Console.WriteLine("Hod na medvedie pazure: {0} vs 30%", clawRoll.ToString());
+                                Console.WriteLine("Hod na medvedie pazure: {0} vs 30%", clawRoll);
                                 if (clawRoll <= 30)
                                 {
                                     Console.WriteLine("Ziskavas medvedie pazure!");

@@ -37,7 +37,7 @@ namespace Divocina
                         if (!player.CheckItem(16))
                         {
                             Console.ForegroundColor = tools.ColorNegative;
-                            Console.WriteLine("Pri konfrontacii si utrzil male zranenie! (-{0} bodov zdravia)", 2.ToString());
+                            Console.WriteLine("Pri konfrontacii si utrzil male zranenie! (-{0} bodov zdravia)", 2);
                             player.health -= 2;
                             Console.WriteLine("Pri konfrontacii si prisiel o cast zasob! (-5 zasob)");
                             player.food -= 5;
@@ -144,7 +144,7 @@ namespace Divocina
                 // Walking costs 6 food, or 4 with slot 19.
                 if (player.CheckItem(19)) pesoSteps = 4; // za buvol
                 Console.WriteLine("Akym sposobom chces cestovat:");
-                Console.WriteLine("1. Peso ({0} ks zasob)", pesoSteps.ToString());
+                Console.WriteLine("1. Peso ({0} ks zasob)", pesoSteps);
                 if (boat) Console.WriteLine("2. Clnom (3 ks zasob, tiez bezpecnejsie)");
                 Console.WriteLine("3. Vratit sa k zrubu");
                 int action2 = tools.GetNumber(1, 3);

@@ -137,9 +137,9 @@ namespace Divocina
                 Console.WriteLine("Error");
             }
 
-            Console.WriteLine("Na pracu bolo pouzitych {0} velkych kozi", cBig.ToString());
-            Console.WriteLine("Na pracu bolo pouzitych {0} strednzch kozi", cMedium.ToString());
-            Console.WriteLine("Na pracu bolo pouzitych {0} malych kozi", cSmall.ToString());
+            Console.WriteLine("Na pracu bolo pouzitych {0} velkych kozi", cBig);
+            Console.WriteLine("Na pracu bolo pouzitych {0} strednzch kozi", cMedium);
+            Console.WriteLine("Na pracu bolo pouzitych {0} malych kozi", cSmall);
 
             // Amounts are subtracted without checking each fur count stays at zero or above.
             player.fursSmall -= cSmall;
@@ -185,7 +185,7 @@ namespace Divocina
             Console.WriteLine("Detaily vyroby predmetu {0}:", ic.name);
             Console.WriteLine("Potrebny cas: {0} (zasoby jedla potrebne na dokoncenie predmetu)", ic.food);
             if (ic.requiredFurAmount != 0)
-                Console.WriteLine("Potrebne mnozstvo kozi: {0}", ic.requiredFurAmount.ToString());
+                Console.WriteLine("Potrebne mnozstvo kozi: {0}", ic.requiredFurAmount);
 
             if (ic.requiredItemIndex1 != 99)
             {
@@ -306,7 +306,7 @@ namespace Divocina
             if (d > successCritical)
                 result = 3;
 
-            Console.WriteLine("Hod na uspech: {0} vs {1} (podhadzujeme)", d.ToString(), success.ToString());
+            Console.WriteLine("Hod na uspech: {0} vs {1} (podhadzujeme)", d, success);
             // Crafting skill goes up on every attempt, whatever the result, so later rolls get
             // easier.
             player.crafting++;
@@ -373,12 +373,12 @@ namespace Divocina
             // Work still left, e.g. a 12-hour item with 5 done leaves 7.
             int hoursDiff = hours - crTimes;
 
-            Console.WriteLine("Aktualny stav: {0} z {1}\n", crTimes.ToString(), hours.ToString());
+            Console.WriteLine("Aktualny stav: {0} z {1}\n", crTimes, hours);
 
-            Console.WriteLine("Zasoby jedla: {0}", player.food.ToString());
+            Console.WriteLine("Zasoby jedla: {0}", player.food);
             // An item not worked on yet takes at least 1, since its materials are already taken.
             int minHours = crTimes > 0 ? 0 : 1;
-            Console.WriteLine("Kolko jedla (casu) minies? ({0}-{1})", minHours.ToString(), hoursDiff.ToString());
+            Console.WriteLine("Kolko jedla (casu) minies? ({0}-{1})", minHours, hoursDiff);
             int i = tools.GetNumber(minHours, hoursDiff);
             // GetNumber limits the choice to minHours..hoursDiff, but the food limit is checked
             // separately here.
@@ -398,7 +398,7 @@ namespace Divocina
 
             player.craftingTimes[itemIndex] += i;
             Console.WriteLine("Pracoval si na vyrobe predmetu...");
-            Console.WriteLine("Minul si {0} ks jedla zo zasob...", i.ToString());
+            Console.WriteLine("Minul si {0} ks jedla zo zasob...", i);
 
             //minieme to
             player.food -= i;
@@ -453,7 +453,7 @@ namespace Divocina
                 Console.Clear();
 
                 Console.WriteLine("V zrube mas malu dielnu.\n");
-                Console.WriteLine("Tvoja zrucnost vyroby predmetov: {0}\n", player.crafting.ToString());
+                Console.WriteLine("Tvoja zrucnost vyroby predmetov: {0}\n", player.crafting);
 
                 Console.WriteLine("Mozes vyrabat nasledovne predmety:\n");
                 ShowItem(15, "1. Indiansky odev");

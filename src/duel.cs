@@ -129,7 +129,7 @@ namespace Divocina
             int dfx = player.evade + 6;
 
             Console.WriteLine("{0} tasil kolt a striela...\n", GetGunmanName(oponent));
-            Console.WriteLine("Utok: {0}, proti tvojej obrane: {1}", atx.ToString(), dfx.ToString());
+            Console.WriteLine("Utok: {0}, proti tvojej obrane: {1}", atx, dfx);
 
 
             if (atx > dfx)
@@ -156,7 +156,7 @@ namespace Divocina
                 dfx = gunmans[oponent].evade + 6;
                 
                 Console.WriteLine("\nTasil si kolt aj ty a strielas...");
-                Console.WriteLine("Tvoj utok: {0}, proti obrane: {1}", atx.ToString(), dfx.ToString());
+                Console.WriteLine("Tvoj utok: {0}, proti obrane: {1}", atx, dfx);
 
 
                 if (atx > dfx)

@@ -130,7 +130,7 @@ namespace Divocina
             
             if (debug)
                 Console.WriteLine("Kocka 2k6 ({0}) + Tvoj level ({1}) vs level: {2}",
-                    dice.ToString(), player.playerLevel.ToString(), animalLevel.ToString());
+                    dice, player.playerLevel, animalLevel);
 
             
             if ( dice + player.playerLevel < animalLevel)
@@ -138,9 +138,9 @@ namespace Divocina
                 int orTax = 2;
                  Console.ForegroundColor = tools.ColorNegative;
                 if(debug)
-                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia) (Kocka: {1})",orTax.ToString(),dice.ToString());
+                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia) (Kocka: {1})",orTax,dice);
                 else
-                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia)",orTax.ToString());
+                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia)",orTax);
                 
                 player.health -= orTax;
                 Console.ResetColor();
@@ -208,7 +208,7 @@ namespace Divocina
                     fishtype = 3;
 
                 if (dbg)
-                    Console.WriteLine("Kocka: ({0})", dice.ToString());
+                    Console.WriteLine("Kocka: ({0})", dice);
                 
                 if (fishtype != 0)
                 {//zachytena ryba
@@ -235,7 +235,7 @@ namespace Divocina
                 }
                
                 Console.WriteLine("");
-                Console.WriteLine("1. Cakat dalej (Zasoby jedla: {0})", player.food.ToString());
+                Console.WriteLine("1. Cakat dalej (Zasoby jedla: {0})", player.food);
                 if (fishtype!=0)
                     Console.WriteLine("2. Vytiahnut ulovok!");
                 Console.WriteLine("3. Koniec");
@@ -252,7 +252,7 @@ namespace Divocina
                     int bonusFish = 0;
                     int nudgeX = 0;
                     Console.WriteLine("Kocka 2k6 ({0}) + Rybarcenie ({1}) vs level: {2}",
-                        dice.ToString(),player.fishing.ToString(),requiredfishingLevel.ToString());
+                        dice,player.fishing,requiredfishingLevel);
                     
                     if (player.invertory[11] > 0)
                     {
