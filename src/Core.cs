@@ -236,9 +236,9 @@ namespace Divocina
                 {
                     // Prices are 10, 30 and 80 per small, medium and big fur. For example, 2
                     // small, 1 medium and 1 big fur come to 20 + 30 + 80 = 130$.
-                    int priceSmallFurs = player.fursSmall * 10;
-                    int priceMediumFurs = player.fursMedium * 30;
-                    int priceBigFurs = player.fursBig * 80;
+                    int priceSmallFurs = player.fursSmall * Player.priceFurSmall;
+                    int priceMediumFurs = player.fursMedium * Player.priceFurMedium;
+                    int priceBigFurs = player.fursBig * Player.priceFurBig;
                     int sellingSum = priceSmallFurs + priceMediumFurs + priceBigFurs;
 
                     Console.Clear();
@@ -276,13 +276,13 @@ namespace Divocina
                         Console.WriteLine("Predaj zasob (rozny tovar):\n");
                         // zobrazenie
                         bool isWeapon = true;
-                        if (player.invertory[0] > 0) { Console.WriteLine($"1. Pistol Volcanic ... {45}$"); isWeapon = false; }
-                        if (player.invertory[1] > 0) { Console.WriteLine($"2. Pistol Smiss&Wesson ... {60}$"); isWeapon = false; }
-                        if (player.invertory[2] > 0) { Console.WriteLine($"3. Pistol Colt SAA ... {70}$"); isWeapon = false; }
-                        if (player.invertory[3] > 0) { Console.WriteLine($"4. Puska zadovka ... {70}$"); isWeapon = false; }
-                        if (player.invertory[4] > 0) { Console.WriteLine($"5. Puska predovka ... {110}$"); isWeapon = false; }
-                        if (player.invertory[5] > 0) { Console.WriteLine($"6. Puska Henryovka ... {170}$"); isWeapon = false; }
-                        if (player.invertory[8] > 0) { Console.WriteLine($"7. Latka ... {60}$"); isWeapon = false; }
+                        if (player.invertory[0] > 0) { Console.WriteLine($"1. Pistol Volcanic ... {Player.priceColt1}$"); isWeapon = false; }
+                        if (player.invertory[1] > 0) { Console.WriteLine($"2. Pistol Smiss&Wesson ... {Player.priceColt2}$"); isWeapon = false; }
+                        if (player.invertory[2] > 0) { Console.WriteLine($"3. Pistol Colt SAA ... {Player.priceColt3}$"); isWeapon = false; }
+                        if (player.invertory[3] > 0) { Console.WriteLine($"4. Puska zadovka ... {Player.priceRifle1}$"); isWeapon = false; }
+                        if (player.invertory[4] > 0) { Console.WriteLine($"5. Puska predovka ... {Player.priceRifle2}$"); isWeapon = false; }
+                        if (player.invertory[5] > 0) { Console.WriteLine($"6. Puska Henryovka ... {Player.priceRifle3}$"); isWeapon = false; }
+                        if (player.invertory[8] > 0) { Console.WriteLine($"7. Latka ... {Player.priceCloth}$"); isWeapon = false; }
 
                         // ak je co predat
                         if (isWeapon == false)
@@ -296,13 +296,13 @@ namespace Divocina
                             // item 7 maps to slot 8 (cloth). Each sale removes exactly one piece.
                             if (soldAmount < 8)
                             {
-                                if (soldAmount == 1 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Volcanic za {45}$."); player.money += 45; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 2 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Smiss&Wesson za {60}$."); player.money += 60; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 3 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Colt SAA za {70}$."); player.money += 70; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 4 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku zadovku za {70}$."); player.money += 70; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 5 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku predovku za {110}$."); player.money += 110; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 6 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku Henryovku za {170}$."); player.money += 170; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 7 && player.invertory[8] > 0)                                             { Console.WriteLine($"Predal si latku za {60}$."); player.money += 60; player.invertory[8] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 1 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Volcanic za {Player.priceColt1}$."); player.money += Player.priceColt1; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 2 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Smiss&Wesson za {Player.priceColt2}$."); player.money += Player.priceColt2; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 3 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Colt SAA za {Player.priceColt3}$."); player.money += Player.priceColt3; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 4 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku zadovku za {Player.priceRifle1}$."); player.money += Player.priceRifle1; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 5 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku predovku za {Player.priceRifle2}$."); player.money += Player.priceRifle2; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 6 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku Henryovku za {Player.priceRifle3}$."); player.money += Player.priceRifle3; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
+                                if (soldAmount == 7 && player.invertory[8] > 0)                                             { Console.WriteLine($"Predal si latku za {Player.priceCloth}$."); player.money += Player.priceCloth; player.invertory[8] -= 1; nobodyHasThis = false; }
                                 // Shown when the chosen number refers to a slot the player owns
                                 // nothing in.
                                 if (nobodyHasThis) { Console.WriteLine("\nNemas taky predmet!"); }
@@ -324,13 +324,13 @@ namespace Divocina
                         Console.Clear();
                         Console.WriteLine("Kupovanie zasob (rozny tovar):\n");
 
-                        Console.WriteLine("\n1. Pistol Volcanic ... {0}$", 45);
-                        Console.WriteLine("2. Pistol Smiss&Wesson ... {0}$", 60);
-                        Console.WriteLine("3. Pistol Colt SAA ... {0}$", 70);
-                        Console.WriteLine("4. Puska zadovka ... {0}$", 70);
-                        Console.WriteLine("5. Puska predovka ... {0}$", 110);
-                        Console.WriteLine("6. Puska Henryovka ... {0}$", 170);
-                        Console.WriteLine("7. Rolka latky ... {0}$", 60);
+                        Console.WriteLine("\n1. Pistol Volcanic ... {0}$", Player.priceColt1);
+                        Console.WriteLine("2. Pistol Smiss&Wesson ... {0}$", Player.priceColt2);
+                        Console.WriteLine("3. Pistol Colt SAA ... {0}$", Player.priceColt3);
+                        Console.WriteLine("4. Puska zadovka ... {0}$", Player.priceRifle1);
+                        Console.WriteLine("5. Puska predovka ... {0}$", Player.priceRifle2);
+                        Console.WriteLine("6. Puska Henryovka ... {0}$", Player.priceRifle3);
+                        Console.WriteLine("7. Rolka latky ... {0}$", Player.priceCloth);
                         Console.WriteLine("8. Opustit obchod");
                         Console.WriteLine("\nMas {0}$.", player.money);
                         Console.WriteLine("\nChces nieco kupit?");
@@ -341,13 +341,13 @@ namespace Divocina
                         {
                             // Menu numbers map to slots exactly as in selling (1 to 6 go to slots
                             // 0 to 5, 7 goes to slot 8). Buy prices match sell prices.
-                            if (buyAmount == 1 && player.money >= 45) { Console.WriteLine($"Kupil si pistol Volcanic za {45}$."); player.money -= 45;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 2 && player.money >= 60) { Console.WriteLine($"Kupil si pistol Smiss&Wesson za {60}$."); player.money -= 60;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 3 && player.money >= 70) { Console.WriteLine($"Kupil si pistol Colt SAA za {70}$."); player.money -= 70;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 4 && player.money >= 70) { Console.WriteLine($"Kupil si pusku zadovku za {70}$."); player.money -= 70;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 5 && player.money >= 110) { Console.WriteLine($"Kupil si pusku predovku za {110}$."); player.money -= 110;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 6 && player.money >= 170) { Console.WriteLine($"Kupil si pusku Henryovka za {170}$."); player.money -= 170;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 7 && player.money >= 60) { Console.WriteLine($"Kupil si rolku latky za {60}$."); player.money -= 60; player.invertory[8] += 1; buy = false; }
+                            if (buyAmount == 1 && player.money >= Player.priceColt1) { Console.WriteLine($"Kupil si pistol Volcanic za {Player.priceColt1}$."); player.money -= Player.priceColt1;  player.invertory[buyAmount - 1] += 1; buy = false; }
+                            if (buyAmount == 2 && player.money >= Player.priceColt2) { Console.WriteLine($"Kupil si pistol Smiss&Wesson za {Player.priceColt2}$."); player.money -= Player.priceColt2;  player.invertory[buyAmount - 1] += 1; buy = false; }
+                            if (buyAmount == 3 && player.money >= Player.priceColt3) { Console.WriteLine($"Kupil si pistol Colt SAA za {Player.priceColt3}$."); player.money -= Player.priceColt3;  player.invertory[buyAmount - 1] += 1; buy = false; }
+                            if (buyAmount == 4 && player.money >= Player.priceRifle1) { Console.WriteLine($"Kupil si pusku zadovku za {Player.priceRifle1}$."); player.money -= Player.priceRifle1;  player.invertory[buyAmount - 1] += 1; buy = false; }
+                            if (buyAmount == 5 && player.money >= Player.priceRifle2) { Console.WriteLine($"Kupil si pusku predovku za {Player.priceRifle2}$."); player.money -= Player.priceRifle2;  player.invertory[buyAmount - 1] += 1; buy = false; }
+                            if (buyAmount == 6 && player.money >= Player.priceRifle3) { Console.WriteLine($"Kupil si pusku Henryovka za {Player.priceRifle3}$."); player.money -= Player.priceRifle3;  player.invertory[buyAmount - 1] += 1; buy = false; }
+                            if (buyAmount == 7 && player.money >= Player.priceCloth) { Console.WriteLine($"Kupil si rolku latky za {Player.priceCloth}$."); player.money -= Player.priceCloth; player.invertory[8] += 1; buy = false; }
                             // Reached only when the player chose an item but did not have enough
                             // money for it.
                             if (buy) { Console.WriteLine("\nNemas dostatok penazi!"); }
@@ -363,7 +363,7 @@ namespace Divocina
                     Console.Clear();
                     Console.WriteLine("Kupovanie zasob:\n");
 
-                    Console.WriteLine("Zasoby nakup - {0}$ za 1 balik (10 ks) masa.", 10);
+                    Console.WriteLine("Zasoby nakup - {0}$ za 1 balik (10 ks) masa.", Player.priceMeat);
                     Console.WriteLine("\nMas {0}$.", player.money);
                     Console.WriteLine("\nKolko balikov chces kupit (0-10)?");
 
@@ -373,7 +373,7 @@ namespace Divocina
                     {
                         // Each package costs 10$ and holds 10 meat. For example, 3 packages cost
                         // 30$ and add 30 meat.
-                        int buyPrice = buyAmount * 10;
+                        int buyPrice = buyAmount * Player.priceMeat;
                         // A purchase that would exactly use up all the money is allowed, so money
                         // never goes negative here.
                         if (buyPrice <= player.money)

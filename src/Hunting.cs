@@ -106,15 +106,15 @@ namespace Divocina
                             // 1-7 gives 9, 8-19 gives 5, 20-100 gives 2. The "< 8" check must come
                             // after "< 20" so that it overrides it.
                             int injuryRoll = tools.Dice100();
-                            int damage = 2;
+                            int damage = Player.injurySmall;
                             if (injuryRoll < 20)
                             {
-                                damage = 5;
+                                damage = Player.injuryBig;
                             }
 
                             if (injuryRoll < 8)
                             {
-                                damage = 9;
+                                damage = Player.injuryCritical;
                             }
 
                             Console.ForegroundColor = tools.ColorNegative;
@@ -150,15 +150,15 @@ namespace Divocina
                     if (tools.Dice6() > player.playerLevel)
                     {
                         int injuryRoll = tools.Dice100();
-                        int damage = 2;
+                        int damage = Player.injurySmall;
                         if (injuryRoll < 20)
                         {
-                            damage = 5;
+                            damage = Player.injuryBig;
                         }
 
                         if (injuryRoll < 8)
                         {
-                            damage = 9;
+                            damage = Player.injuryCritical;
                         }
 
                         Console.ForegroundColor = tools.ColorNegative;
@@ -218,15 +218,15 @@ namespace Divocina
                 // dice is reused for the Dice100 damage-tier roll, so the debug line shows that
                 // roll and not the 2d6.
                 dice = tools.Dice100();
-                int damage = 2;
+                int damage = Player.injurySmall;
                 if (dice < 20)
                 {
-                    damage = 5;
+                    damage = Player.injuryBig;
                 }
 
                 if (dice < 8)
                 {
-                    damage = 9;
+                    damage = Player.injuryCritical;
                 }
 
                 if (debug)

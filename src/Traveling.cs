@@ -37,8 +37,8 @@ namespace Divocina
                         if (!player.CheckItem(16))
                         {
                             Console.ForegroundColor = tools.ColorNegative;
-                            Console.WriteLine("Pri konfrontacii si utrzil male zranenie! (-{0} bodov zdravia)", 2);
-                            player.health -= 2;
+                            Console.WriteLine("Pri konfrontacii si utrzil male zranenie! (-{0} bodov zdravia)", Player.injurySmall);
+                            player.health -= Player.injurySmall;
                             Console.WriteLine("Pri konfrontacii si prisiel o cast zasob! (-5 zasob)");
                             player.food -= 5;
                             Console.ResetColor();
@@ -95,7 +95,7 @@ namespace Divocina
                             Console.WriteLine("Pri prepade si prisiel o zasoby (-4 zasoby)!");
                             player.food -= 4;
                             Console.WriteLine("Tiez si utrzil mensie zranenie!");
-                            player.health -= 2;
+                            player.health -= Player.injurySmall;
                             Console.ResetColor();
                         }
                         else

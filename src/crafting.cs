@@ -344,7 +344,7 @@ namespace Divocina
                 Console.WriteLine("Nie len ze si prisiel o materialy, ale este si sa aj poranil nozom!");
                 Console.WriteLine("Ziskavas vsak cenne skusenosti, nabuduce to urcite vyjde!");
                 Console.ResetColor();
-                player.health -= 2;
+                player.health -= Player.injurySmall;
                 b = false;
             }
 

@@ -135,7 +135,7 @@ namespace Divocina
             if (atx > dfx)
             {
                 Console.WriteLine("Zasah! Utrzil si velke zranenie!");
-                player.health -= 5;
+                player.health -= Player.injuryBig;
                 // A miss teaches more evasion than a hit: +2 against +1.
                 player.expEvade++;
             }

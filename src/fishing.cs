@@ -135,7 +135,7 @@ namespace Divocina
             
             if ( dice + player.playerLevel < animalLevel)
             {
-                int orTax = 2;
+                int orTax = Player.injurySmall;
                  Console.ForegroundColor = tools.ColorNegative;
                 if(debug)
                     Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia) (Kocka: {1})",orTax,dice);
