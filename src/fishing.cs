@@ -25,11 +25,11 @@ namespace Divocina
             bool retVal = false;
             if (tools.Dice100() <= 25)
             {
-                int dc = tools.Dice6();
+                int eventRoll = tools.Dice6();
                 retVal = true;
                 player.exp++;
 
-                if (dc == 1 || dc == 2)
+                if (eventRoll == 1 || eventRoll == 2)
                 {
                     Console.WriteLine("Zvlastne - na rieke vidis opusteny cln!");
                     Console.ForegroundColor = tools.ColorPositive;
@@ -62,7 +62,7 @@ namespace Divocina
                     }
                     Console.ResetColor();
                 }
-                if (dc == 3 || dc == 4)
+                if (eventRoll == 3 || eventRoll == 4)
                 {
                     Console.WriteLine("Zvlastne - na druhej strane rieky vidis medveda!");
                     if (tools.Dice100() < 40)
@@ -81,7 +81,7 @@ namespace Divocina
                         Console.ResetColor();
                     }
                 }
-                if (dc == 5 || dc == 6)
+                if (eventRoll == 5 || eventRoll == 6)
                 {
                     Console.WriteLine("Ale nie! Rozburena rieka ta zenie na skaly!");
                     if (tools.Dice100() < 40)
@@ -118,7 +118,7 @@ namespace Divocina
         /// </summary>
         /// <param name="debug"></param>
         /// <returns></returns>
-        private bool ActionHuntingInjury(bool debug)
+        private bool ActionFishingInjury(bool debug)
         {
             bool retVal = false;
 
@@ -135,14 +135,14 @@ namespace Divocina
             
             if ( dice + player.playerLevel < animalLevel)
             {
-                int orTax = Player.injurySmall;
+                int damage = Player.injurySmall;
                  Console.ForegroundColor = tools.ColorNegative;
                 if(debug)
-                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia) (Kocka: {1})",orTax,dice);
+                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia) (Kocka: {1})",damage,dice);
                 else
-                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia)",orTax);
+                    Console.WriteLine("Pocas rybacky si sa poranil! (-{0} bodov zdravia)",damage);
                 
-                player.health -= orTax;
+                player.health -= damage;
                 Console.ResetColor();
                 return retVal;
             }
@@ -157,10 +157,10 @@ namespace Divocina
         /// <returns></returns>
         public int ActionFishing()
         {
-            bool dbg = false;
+            bool debug = false;
 
-            int r = 0;
-            int whr = 0;
+            int tripState = 0;
+            int choice = 0;
             int dice = 0;
             int fishtype = 0; //1..mala, 2..stredna,3 ..velka
             // Only small and big fish lower the needed level to 9; it is reset on every round, so a
@@ -169,7 +169,7 @@ namespace Divocina
             int returnValue = 0;
 
             Console.Clear();
-            while (r != 3 && whr != 3)
+            while (tripState != 3 && choice != 3)
             {
                 player.food--;
                 dice = tools.Dice100();
@@ -207,7 +207,7 @@ namespace Divocina
                 if (dice < 15)
                     fishtype = 3;
 
-                if (dbg)
+                if (debug)
                     Console.WriteLine("Kocka: ({0})", dice);
                 
                 if (fishtype != 0)
@@ -240,28 +240,28 @@ namespace Divocina
                     Console.WriteLine("2. Vytiahnut ulovok!");
                 Console.WriteLine("3. Koniec");
 
-                whr = tools.GetNumber(1, 3);
+                choice = tools.GetNumber(1, 3);
 
                 // Choosing 2 without a fish on the line just waits another round like choice 1.
-                if (whr == 2 && fishtype!=0)
+                if (choice == 2 && fishtype!=0)
                 {
                     player.expEvade++;
                     player.expFishing++;
                     dice = tools.Dice6() + tools.Dice6();
 
                     int bonusFish = 0;
-                    int nudgeX = 0;
+                    int netBonus = 0;
                     Console.WriteLine("Kocka 2k6 ({0}) + Rybarcenie ({1}) vs level: {2}",
                         dice,player.fishing,requiredfishingLevel);
                     
                     if (player.invertory[11] > 0)
                     {
                         Console.WriteLine("Pouzivas siet na ryby! (+1 na lov)");
-                        nudgeX = 1;
+                        netBonus = 1;
                     }
 
                     // Example: roll 7, fishing 1 and a net give 9, enough for level 9 but not 10.
-                    if (dice + player.fishing + nudgeX >= requiredfishingLevel)
+                    if (dice + player.fishing + netBonus >= requiredfishingLevel)
                     {
                         Console.WriteLine("\nUlovil si rybu!");
                         if (fishtype == 1)
@@ -285,11 +285,11 @@ namespace Divocina
 
 
 
-                    ActionHuntingInjury(dbg);
+                    ActionFishingInjury(debug);
                     tools.WaitForEnter();
                     // After any pull the trip ends, but the random event below still happens once
                     // more.
-                    r = 3; //bez rozdielu, v kazdom pripade odchadzame
+                    tripState = 3; //bez rozdielu, v kazdom pripade odchadzame
                 }
 
                 ActionFishingRandomEvent();
@@ -300,13 +300,13 @@ namespace Divocina
                 if (player.food <= 0)
                 {
                     returnValue = 1;
-                    r = 3;
+                    tripState = 3;
                 }
 
                 if (player.health <=0)
                 {
                     returnValue = 4;
-                    r=3;
+                    tripState=3;
                 }
             }
             return returnValue;
