@@ -187,10 +187,10 @@ namespace Divocina
             Traveling traveling = new Traveling(player, tools);
             // ActionTraveling decides the result code. Only code 2 means the town was reached, and
             // only then does shopping and the return trip happen.
-            int citySpace = traveling.ActionTraveling();
+            int travelResult = traveling.ActionTraveling();
 
             // ak sa muselo cestovat, chod aj nakupovat
-            if (citySpace == 2)
+            if (travelResult == 2)
             {
                 // A completed trip adds 2 exp here. LocationCabin then adds another 3 for code 2,
                 // so a town visit gives 5 exp in total.
@@ -202,14 +202,14 @@ namespace Divocina
                 // afterwards.
                 traveling.CheckRandomEvents();
                 // kontrola zivota a zasob (po ceste mozne udalosti)
-                if (player.food <= 0) { citySpace = 1; }
+                if (player.food <= 0) { travelResult = 1; }
                 // This check comes after the food check, so death from wounds (4) replaces
                 // starvation (1) when both happen.
-                if (player.health <= 0) { citySpace = 4; }
+                if (player.health <= 0) { travelResult = 4; }
             }
 
             // vysledok lokacie do hlavne logiky
-            return citySpace;
+            return travelResult;
         }
 
         /// <summary>
@@ -269,46 +269,46 @@ namespace Divocina
                 {
                     // The loop ends when 8 is picked, or when 8 is forced because nothing on the
                     // list is owned.
-                    int soldAmount = 0;
-                    while (soldAmount != 8)
+                    int sellChoice = 0;
+                    while (sellChoice != 8)
                     {
                         Console.Clear();
                         Console.WriteLine("Predaj zasob (rozny tovar):\n");
                         // zobrazenie
-                        bool isWeapon = true;
-                        if (player.invertory[0] > 0) { Console.WriteLine($"1. Pistol Volcanic ... {Player.priceColt1}$"); isWeapon = false; }
-                        if (player.invertory[1] > 0) { Console.WriteLine($"2. Pistol Smiss&Wesson ... {Player.priceColt2}$"); isWeapon = false; }
-                        if (player.invertory[2] > 0) { Console.WriteLine($"3. Pistol Colt SAA ... {Player.priceColt3}$"); isWeapon = false; }
-                        if (player.invertory[3] > 0) { Console.WriteLine($"4. Puska zadovka ... {Player.priceRifle1}$"); isWeapon = false; }
-                        if (player.invertory[4] > 0) { Console.WriteLine($"5. Puska predovka ... {Player.priceRifle2}$"); isWeapon = false; }
-                        if (player.invertory[5] > 0) { Console.WriteLine($"6. Puska Henryovka ... {Player.priceRifle3}$"); isWeapon = false; }
-                        if (player.invertory[8] > 0) { Console.WriteLine($"7. Latka ... {Player.priceCloth}$"); isWeapon = false; }
+                        bool nothingToSell = true;
+                        if (player.invertory[0] > 0) { Console.WriteLine($"1. Pistol Volcanic ... {Player.priceColt1}$"); nothingToSell = false; }
+                        if (player.invertory[1] > 0) { Console.WriteLine($"2. Pistol Smiss&Wesson ... {Player.priceColt2}$"); nothingToSell = false; }
+                        if (player.invertory[2] > 0) { Console.WriteLine($"3. Pistol Colt SAA ... {Player.priceColt3}$"); nothingToSell = false; }
+                        if (player.invertory[3] > 0) { Console.WriteLine($"4. Puska zadovka ... {Player.priceRifle1}$"); nothingToSell = false; }
+                        if (player.invertory[4] > 0) { Console.WriteLine($"5. Puska predovka ... {Player.priceRifle2}$"); nothingToSell = false; }
+                        if (player.invertory[5] > 0) { Console.WriteLine($"6. Puska Henryovka ... {Player.priceRifle3}$"); nothingToSell = false; }
+                        if (player.invertory[8] > 0) { Console.WriteLine($"7. Latka ... {Player.priceCloth}$"); nothingToSell = false; }
 
                         // ak je co predat
-                        if (isWeapon == false)
+                        if (nothingToSell == false)
                         {
                             Console.WriteLine("8. Opustit obchod");
                             Console.WriteLine("\nMas {0}$.", player.money);
                             Console.WriteLine("\nChces nieco predat?");
-                            soldAmount = tools.GetNumber(1, 8);
+                            sellChoice = tools.GetNumber(1, 8);
                             bool nobodyHasThis = true;
-                            // Menu items 1 to 6 map to slots 0 to 5 through soldAmount - 1, and
+                            // Menu items 1 to 6 map to slots 0 to 5 through sellChoice - 1, and
                             // item 7 maps to slot 8 (cloth). Each sale removes exactly one piece.
-                            if (soldAmount < 8)
+                            if (sellChoice < 8)
                             {
-                                if (soldAmount == 1 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Volcanic za {Player.priceColt1}$."); player.money += Player.priceColt1; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 2 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Smiss&Wesson za {Player.priceColt2}$."); player.money += Player.priceColt2; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 3 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pistol Colt SAA za {Player.priceColt3}$."); player.money += Player.priceColt3; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 4 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku zadovku za {Player.priceRifle1}$."); player.money += Player.priceRifle1; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 5 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku predovku za {Player.priceRifle2}$."); player.money += Player.priceRifle2; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 6 && player.invertory[soldAmount - 1] > 0)                                { Console.WriteLine($"Predal si pusku Henryovku za {Player.priceRifle3}$."); player.money += Player.priceRifle3; player.invertory[soldAmount - 1] -= 1; nobodyHasThis = false; }
-                                if (soldAmount == 7 && player.invertory[8] > 0)                                             { Console.WriteLine($"Predal si latku za {Player.priceCloth}$."); player.money += Player.priceCloth; player.invertory[8] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 1 && player.invertory[sellChoice - 1] > 0)                                { Console.WriteLine($"Predal si pistol Volcanic za {Player.priceColt1}$."); player.money += Player.priceColt1; player.invertory[sellChoice - 1] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 2 && player.invertory[sellChoice - 1] > 0)                                { Console.WriteLine($"Predal si pistol Smiss&Wesson za {Player.priceColt2}$."); player.money += Player.priceColt2; player.invertory[sellChoice - 1] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 3 && player.invertory[sellChoice - 1] > 0)                                { Console.WriteLine($"Predal si pistol Colt SAA za {Player.priceColt3}$."); player.money += Player.priceColt3; player.invertory[sellChoice - 1] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 4 && player.invertory[sellChoice - 1] > 0)                                { Console.WriteLine($"Predal si pusku zadovku za {Player.priceRifle1}$."); player.money += Player.priceRifle1; player.invertory[sellChoice - 1] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 5 && player.invertory[sellChoice - 1] > 0)                                { Console.WriteLine($"Predal si pusku predovku za {Player.priceRifle2}$."); player.money += Player.priceRifle2; player.invertory[sellChoice - 1] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 6 && player.invertory[sellChoice - 1] > 0)                                { Console.WriteLine($"Predal si pusku Henryovku za {Player.priceRifle3}$."); player.money += Player.priceRifle3; player.invertory[sellChoice - 1] -= 1; nobodyHasThis = false; }
+                                if (sellChoice == 7 && player.invertory[8] > 0)                                             { Console.WriteLine($"Predal si latku za {Player.priceCloth}$."); player.money += Player.priceCloth; player.invertory[8] -= 1; nobodyHasThis = false; }
                                 // Shown when the chosen number refers to a slot the player owns
                                 // nothing in.
                                 if (nobodyHasThis) { Console.WriteLine("\nNemas taky predmet!"); }
                             }
                         }
-                        else { Console.WriteLine("Nemas nic, co by sa dalo spenazit."); soldAmount = 8; }
+                        else { Console.WriteLine("Nemas nic, co by sa dalo spenazit."); sellChoice = 8; }
                         // pokracovat
                         tools.WaitForEnter();
                     }
@@ -317,9 +317,9 @@ namespace Divocina
                 // nakup zbrani a latky
                 if (shoppingInput == 3)
                 {
-                    int buyAmount = 0;
+                    int buyChoice = 0;
                     // Buying repeats until 8 is chosen. Each purchase adds one piece at a time.
-                    while (buyAmount != 8)
+                    while (buyChoice != 8)
                     {
                         Console.Clear();
                         Console.WriteLine("Kupovanie zasob (rozny tovar):\n");
@@ -335,22 +335,22 @@ namespace Divocina
                         Console.WriteLine("\nMas {0}$.", player.money);
                         Console.WriteLine("\nChces nieco kupit?");
 
-                        buyAmount = tools.GetNumber(1, 8);
-                        bool buy = true;
-                        if (buyAmount < 8)
+                        buyChoice = tools.GetNumber(1, 8);
+                        bool notBought = true;
+                        if (buyChoice < 8)
                         {
                             // Menu numbers map to slots exactly as in selling (1 to 6 go to slots
                             // 0 to 5, 7 goes to slot 8). Buy prices match sell prices.
-                            if (buyAmount == 1 && player.money >= Player.priceColt1) { Console.WriteLine($"Kupil si pistol Volcanic za {Player.priceColt1}$."); player.money -= Player.priceColt1;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 2 && player.money >= Player.priceColt2) { Console.WriteLine($"Kupil si pistol Smiss&Wesson za {Player.priceColt2}$."); player.money -= Player.priceColt2;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 3 && player.money >= Player.priceColt3) { Console.WriteLine($"Kupil si pistol Colt SAA za {Player.priceColt3}$."); player.money -= Player.priceColt3;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 4 && player.money >= Player.priceRifle1) { Console.WriteLine($"Kupil si pusku zadovku za {Player.priceRifle1}$."); player.money -= Player.priceRifle1;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 5 && player.money >= Player.priceRifle2) { Console.WriteLine($"Kupil si pusku predovku za {Player.priceRifle2}$."); player.money -= Player.priceRifle2;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 6 && player.money >= Player.priceRifle3) { Console.WriteLine($"Kupil si pusku Henryovka za {Player.priceRifle3}$."); player.money -= Player.priceRifle3;  player.invertory[buyAmount - 1] += 1; buy = false; }
-                            if (buyAmount == 7 && player.money >= Player.priceCloth) { Console.WriteLine($"Kupil si rolku latky za {Player.priceCloth}$."); player.money -= Player.priceCloth; player.invertory[8] += 1; buy = false; }
+                            if (buyChoice == 1 && player.money >= Player.priceColt1) { Console.WriteLine($"Kupil si pistol Volcanic za {Player.priceColt1}$."); player.money -= Player.priceColt1;  player.invertory[buyChoice - 1] += 1; notBought = false; }
+                            if (buyChoice == 2 && player.money >= Player.priceColt2) { Console.WriteLine($"Kupil si pistol Smiss&Wesson za {Player.priceColt2}$."); player.money -= Player.priceColt2;  player.invertory[buyChoice - 1] += 1; notBought = false; }
+                            if (buyChoice == 3 && player.money >= Player.priceColt3) { Console.WriteLine($"Kupil si pistol Colt SAA za {Player.priceColt3}$."); player.money -= Player.priceColt3;  player.invertory[buyChoice - 1] += 1; notBought = false; }
+                            if (buyChoice == 4 && player.money >= Player.priceRifle1) { Console.WriteLine($"Kupil si pusku zadovku za {Player.priceRifle1}$."); player.money -= Player.priceRifle1;  player.invertory[buyChoice - 1] += 1; notBought = false; }
+                            if (buyChoice == 5 && player.money >= Player.priceRifle2) { Console.WriteLine($"Kupil si pusku predovku za {Player.priceRifle2}$."); player.money -= Player.priceRifle2;  player.invertory[buyChoice - 1] += 1; notBought = false; }
+                            if (buyChoice == 6 && player.money >= Player.priceRifle3) { Console.WriteLine($"Kupil si pusku Henryovka za {Player.priceRifle3}$."); player.money -= Player.priceRifle3;  player.invertory[buyChoice - 1] += 1; notBought = false; }
+                            if (buyChoice == 7 && player.money >= Player.priceCloth) { Console.WriteLine($"Kupil si rolku latky za {Player.priceCloth}$."); player.money -= Player.priceCloth; player.invertory[8] += 1; notBought = false; }
                             // Reached only when the player chose an item but did not have enough
                             // money for it.
-                            if (buy) { Console.WriteLine("\nNemas dostatok penazi!"); }
+                            if (notBought) { Console.WriteLine("\nNemas dostatok penazi!"); }
                         }
                         
                         tools.WaitForEnter();

@@ -221,8 +221,8 @@ namespace Divocina
             string filename = Console.ReadLine();
             if (filename == "") filename = "hra.sav";
 
-            string la = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), filename);
-            if (!File.Exists(la))
+            string savePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), filename);
+            if (!File.Exists(savePath))
             {
                 Console.WriteLine("Chyba: Subor '{0}' neexistuje!", filename);
             }
@@ -230,7 +230,7 @@ namespace Divocina
             {
                 // Reading stops at a line starting with "end" or at the end of the file; unknown
                 // keys are ignored, and fields absent from the file keep their current values.
-                using (StreamReader sr = new StreamReader(la))
+                using (StreamReader sr = new StreamReader(savePath))
                 {
                     bool fileEnd = false;
                     while (!fileEnd)

@@ -24,8 +24,8 @@ namespace Divocina
             player.exp++; // experience za cestu
             if (tools.Dice100() <= 42)
             {
-                int num = tools.Dice6();
-                if (num == 1 || num == 2)
+                int eventRoll = tools.Dice6();
+                if (eventRoll == 1 || eventRoll == 2)
                 {
                     Console.WriteLine(
                         "Cesta je dlha a plna necakanych objavov. A natrafil si na akusi zvlastnu skupinu ludi!");
@@ -70,7 +70,7 @@ namespace Divocina
                     }
                 }
 
-                if (num == 3 || num == 4)
+                if (eventRoll == 3 || eventRoll == 4)
                 {
                     if (tools.Dice100() <= 50)
                     {
@@ -108,7 +108,7 @@ namespace Divocina
                     }
                 }
 
-                if (num == 5 || num == 6)
+                if (eventRoll == 5 || eventRoll == 6)
                 {
                     Duel duel = new Duel(tools, player);
                     duel.StartDuel();
