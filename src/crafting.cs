@@ -294,24 +294,24 @@ namespace Divocina
             int success = 75 + player.crafting * 5;
             int successCritical = 85 + player.crafting * 5;
 
-            int d = tools.Dice100();
+            int roll = tools.Dice100();
             int result = 0; //0.. OK, 1..special, 2..fail, 3.. fail with injury
-            if (d <= failureCritical)
+            if (roll <= failureCritical)
                 result = 1;
             // The checks run in order so a higher band overwrites a lower one; if skill grows
             // enough that 5+5c reaches 75+5c's range no longer applies, but at any c the special
             // band stays below success.
-            if (d > success)
+            if (roll > success)
                 result = 2;
-            if (d > successCritical)
+            if (roll > successCritical)
                 result = 3;
 
-            Console.WriteLine("Hod na uspech: {0} vs {1} (podhadzujeme)", d, success);
+            Console.WriteLine("Hod na uspech: {0} vs {1} (podhadzujeme)", roll, success);
             // Crafting skill goes up on every attempt, whatever the result, so later rolls get
             // easier.
             player.crafting++;
 
-            bool b = true;
+            bool itemMade = true;
             if (result == 0)
             {
                 Console.ForegroundColor = tools.ColorPositive;
@@ -334,7 +334,7 @@ namespace Divocina
                 Console.WriteLine("Zial, predmet '{0}' sa ti nepodarilo vyrobit!", details[itemIndex].name);
                 Console.WriteLine("Ziskavas vsak cenne skusenosti! Musis skusat dalej!");
                 Console.ResetColor();
-                b = false;
+                itemMade = false;
             }
 
             if (result == 3)
@@ -345,10 +345,10 @@ namespace Divocina
                 Console.WriteLine("Ziskavas vsak cenne skusenosti, nabuduce to urcite vyjde!");
                 Console.ResetColor();
                 player.health -= Player.injurySmall;
-                b = false;
+                itemMade = false;
             }
 
-            return b;
+            return itemMade;
         }
 
         /// <summary>
